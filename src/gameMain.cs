@@ -916,6 +916,42 @@ public class gameMain : MonoBehaviour
 	public virtual void Start()
 	{
 		GameValueModify.GamePlayState = 0;	
+		
+		mainCamera = gameObject;
+		soundManager = GameObject.Find("Sound_Manager");
+		soundManager.GetComponent<SoundManager>().SoundInit(1, GameValueModify.OtherData.BGM_OnOff, GameValueModify.OtherData.SFX_OnOff);
+		GameUI_Init();
+		ValueModify = new GameValueModify();
+		SetVal_MIN_MoveSpeed = SET_DEFAULT_MOVESPEED;
+		
+		GripObject0 = new GameObject[2];	GripObject1 = new GameObject[2];
+		HingeObject0 = new GameObject[2];	HingeObject1 = new GameObject[2];
+		GripStandardPos = Vector3.zero;		GripStandardRotation = Quaternion.identity;		GripStandardScale = Vector3.one;
+		HingeStandardPos = Vector3.zero;	HingeStandardRotation = Quaternion.identity;	HingeStandardScale = Vector3.one;
+		
+		DoorTexture = new Texture[DOOR_TEXTURE_MAXNB];
+		for( int idx = 0; idx < DOOR_TEXTURE_MAXNB; idx++ )
+			DoorTexture[idx] = (Texture)Resources.Load("Texture/Door/door" + idx);
+		
+		int theme = GameValueModify.ThemaSelectState;
+		StageTableData	= LoadTable("GameData/stage" + theme + "_" + GameValueModify.GameModeState);
+		gripTableData	= LoadTable("GameData/grip");
+		hingeTableData	= LoadTable("GameData/hinge");
+		FenceData		= LoadTable("GameData/fence");
+		BoosterData		= LoadTable("GameData/booster");
+		scoreTableData	= LoadTable("GameData/score");
+		if( GameValueModify.GameModeState == 13)
+		{
+			CheckPointData		= LoadTable("GameData/checkpoint" + theme);
+			CheckPointLength	= new float[StdScLib.Get_Data_nRow( CheckPointData )];
+		}
+	}
+	
+	static LibFile LoadTable( string path )
+	{
+		LibFile table = new LibFile();
+		table.loadFile( path );
+		return table;
 	}
 	
 	public virtual int Get_CurrHallwayKind( int currNum ) 
@@ -2225,6 +2261,16 @@ public class gameMain : MonoBehaviour
 		else													((TwirlEffect)mainCamera.GetComponent(typeof(TwirlEffect))).angle = ((TwirlEffect)mainCamera.GetComponent(typeof(TwirlEffect))).angle + TwirlOperVal;
 	}
 	
+	public virtual void ImgEff_SepiaTone_On()
+	{
+		mainCamera.GetComponent<SepiaToneEffect>().enabled = true;
+	}
+	
+	public virtual void ImgEff_SepiaTone_Off()
+	{
+		mainCamera.GetComponent<SepiaToneEffect>().enabled = false;
+	}
+	
 	public virtual void ImgEff_Vignetting_On()
 	{
 		mainCamera.GetComponent<Vignetting>().enabled = true;
@@ -2464,7 +2510,7 @@ public class gameMain : MonoBehaviour
 	/// as GREAT, not PERFECT.
 	/// </summary>
 	public virtual DOOR_OPEN Get_DoorOpenInputLevel(float distance) {
-		return distance >= (BASELINE_DISTANCE + PERPECT_RENGE) || distance <= (BASELINE_DISTANCE - PERPECT_RENGE) ? distance >= (BASELINE_DISTANCE + GREAT_RENGE) || distance <= (BASELINE_DISTANCE - GREAT_RENGE) ? distance >= (BASELINE_DISTANCE + GOOD_RENGE) || distance <= (BASELINE_DISTANCE - GOOD_RENGE) ? distance >= BASELINE_DISTANCE + NOTBAD_RENGE || distance <= BASELINE_DISTANCE - NOTBAD_RENGE ? DOOR_OPEN.DOOR_MISS : DOOR_OPEN.DOOR_NOTBAD : DOOR_OPEN.DOOR_GOOD : DOOR_OPEN.DOOR_GREAT : DOOR_OPEN.PERPECT;
+		return distance >= (BASELINE_DISTANCE + PERPECT_RENGE) || distance <= (BASELINE_DISTANCE - PERPECT_RENGE) ? distance >= (BASELINE_DISTANCE + GREAT_RENGE) || distance <= (BASELINE_DISTANCE - GREAT_RENGE) ? distance >= (BASELINE_DISTANCE + GOOD_RENGE) || distance <= (BASELINE_DISTANCE - GOOD_RENGE) ? distance >= BASELINE_DISTANCE + NOTBAD_RENGE || distance <= BASELINE_DISTANCE - NOTBAD_RENGE ? DOOR_OPEN.FAIL : DOOR_OPEN.NOTBAD : DOOR_OPEN.GOOD : DOOR_OPEN.GREAT : DOOR_OPEN.PERFECT;
 	}
 
 	public virtual void Set_TimeSlowOn( int type, float HoldTime)
