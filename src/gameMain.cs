@@ -1455,10 +1455,10 @@ public class gameMain : MonoBehaviour
 					CheckPointObject0.name = "Check_Point";
 				}	
 
-				// The slot-1 reference is copied but not cleared. Until AddHallway writes slot 1
-				// again, both fields point to the same object.
-				if( CheckPointObject1 != null )
-					CheckPointObject0 = CheckPointObject1;
+				// Slot 1 moves into slot 0 and is cleared, so a slot that this hallway leaves
+				// empty holds no object that is back in its pool.
+				CheckPointObject0 = CheckPointObject1;
+				CheckPointObject1 = null;
 			}
 			
 			//================================================================
@@ -1472,8 +1472,8 @@ public class gameMain : MonoBehaviour
 				GhostObject0.transform.eulerAngles = new Vector3(0, 0, 0);
 				GhostObject0.name = "Ghost_0";
 			}
-			if( GhostObject1 != null )
-				GhostObject0 = GhostObject1;
+			GhostObject0 = GhostObject1;
+			GhostObject1 = null;
 			
 			if( GasObject0 != null )
 			{
@@ -1482,8 +1482,8 @@ public class gameMain : MonoBehaviour
 				GasObject0.transform.eulerAngles = new Vector3(0, 0, 0);
 				GasObject0.name = "dis_gas";
 			}
-			if( GasObject1 != null )
-				GasObject0 = GasObject1;
+			GasObject0 = GasObject1;
+			GasObject1 = null;
 		
 			if( JellyObject0 != null )
 			{
@@ -1492,8 +1492,8 @@ public class gameMain : MonoBehaviour
 				JellyObject0.transform.eulerAngles = new Vector3(0, 0, 0);		
 				JellyObject0.name = "dis_jelly";
 			}
-			if( JellyObject1 != null )
-				JellyObject0 = JellyObject1;
+			JellyObject0 = JellyObject1;
+			JellyObject1 = null;
 		
 			if( OtherObject0 != null )
 			{
@@ -1502,13 +1502,8 @@ public class gameMain : MonoBehaviour
 				OtherObject0.transform.eulerAngles = new Vector3(0, 0, 0);		
 				OtherObject0.name = OtherObject0.name.Substring(0, 5);
 			}
-			// Unlike the other hurdle pairs, OtherObject1 is cleared here, so OtherObject_Proc
-			// does not move the same object twice in one frame.
-			if( OtherObject1 != null )
-			{
-				OtherObject0 = OtherObject1;
-				OtherObject1 = null;
-			}
+			OtherObject0 = OtherObject1;
+			OtherObject1 = null;
 		
 		
 			//================================================================
@@ -1528,8 +1523,7 @@ public class gameMain : MonoBehaviour
 				GripObject0[1].transform.eulerAngles = new Vector3(0, 0, 0);	
 				GripObject0[1].transform.parent = objParent.transform;
 			}
-			if( GripObject1[1] != null )
-				GripObject0[1] = GripObject1[1];	
+			GripObject0[1] = GripObject1[1];	
 		
 			//================================================================
 			//   Hinge & Hurdle 오브젝트 Clear
@@ -1541,8 +1535,7 @@ public class gameMain : MonoBehaviour
 				HingeObject0[0].transform.eulerAngles = new Vector3(0, 0, 0);	
 				HingeObject0[0].transform.parent = objParent.transform;
 			}
-			if( HingeObject1[0] != null )
-				HingeObject0[0] = HingeObject1[0];
+			HingeObject0[0] = HingeObject1[0];
 			
 			if( HingeObject0[1] != null )
 			{
@@ -1550,8 +1543,7 @@ public class gameMain : MonoBehaviour
 				HingeObject0[1].transform.eulerAngles = new Vector3(0, 0, 0);	
 				HingeObject0[1].transform.parent = objParent.transform;
 			}
-			if( HingeObject1[1] != null )
-				HingeObject0[1] = HingeObject1[1];							
+			HingeObject0[1] = HingeObject1[1];							
 					
 			//================================================================
 			//   문 오브젝트 Clear
