@@ -232,15 +232,16 @@ public class LibGraphics {
 		GUI.DrawTexture(new Rect(r.x * wRatio, r.y * hRatio, r.width * wRatio, r.height * hRatio), textures[frame.nImage]);
 	}
 	
-	private int Get_HitButton(Vector2 guiPos){
-		Vector2 p = To_Design(guiPos);
+	private int Get_HitButton(Vector2 screenPos){
+		Vector2 p = To_Design(screenPos);
 		for(int i = buttonRects.Count - 1; i >= 0; i--)
 			if(buttonRects[i].Contains(p))	return i;
 		return -1;
 	}
 	
-	private Vector2 To_Design(Vector2 guiPos){
-		return new Vector2(guiPos.x / wRatio, guiPos.y / hRatio);
+	// Screen pixels (from the bottom-left) to the design space (from the top-left).
+	private Vector2 To_Design(Vector2 screenPos){
+		return new Vector2(screenPos.x / wRatio, (Screen.height - screenPos.y) / hRatio);
 	}
 	
 	// Fills Common for two fingers from Input; the mouse is finger 0 where there are no touches.
@@ -250,11 +251,11 @@ public class LibGraphics {
 			Vector2 pos;
 			bool released;
 			if(i < touches.Length){
-				pos = new Vector2(touches[i].position.x, Screen.height - touches[i].position.y);
+				pos = touches[i].position;
 				released = touches[i].phase == TouchPhase.Ended || touches[i].phase == TouchPhase.Canceled;
 			}
 			else if(i == 0 && touches.Length == 0 && (Input.GetMouseButton(0) || Input.GetMouseButtonUp(0))){
-				pos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+				pos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 				released = !Input.GetMouseButton(0);
 			}
 			else {
