@@ -104,7 +104,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone { get { return true; } }
 		public Texture2D texture { get { return data == null ? null : new Texture2D(data) { name = "www" }; } }
 	}
 }

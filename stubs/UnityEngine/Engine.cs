@@ -80,7 +80,6 @@ namespace UnityEngine
 		}
 
 		public static void RunFrames(int count) { for (int i = 0; i < count; i++) Frame(); }
-		public static void RunSeconds(float seconds) { RunFrames((int)Math.Round(seconds / frameTime)); }
 
 		// Input injection; positions are screen pixels from the top-left, as GUI draws them.
 		public static void QueueTouches(params Touch[] touches) { inputQueue.Enqueue(new FrameInput { touches = touches }); }

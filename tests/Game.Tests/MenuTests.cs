@@ -16,11 +16,22 @@ public class MenuTests
 	{
 		Menu.Boot();
 		Assert.Equal(1, GameValueModify.MainMenuState);
+		Assert.NotEmpty(Engine.drawnTextures);
 		Engine.Tap(320, 480);
 		bool black = false;
 		for (int i = 0; i < 60; i++) { Engine.Frame(); black |= GameValueModify.alpha == 1.0f; }
 		Assert.True(black);
 		Assert.Equal(0, GameValueModify.alpha);
+		Assert.Equal(2, GameValueModify.MainMenuState);
+	}
+
+	[Fact]
+	public void TheMouseIsFingerZeroWhereThereAreNoTouches()
+	{
+		Menu.Boot();
+		Engine.QueueMouse(true, 320, 480);
+		Engine.QueueMouse(false, 320, 480);
+		Menu.Settle();
 		Assert.Equal(2, GameValueModify.MainMenuState);
 	}
 
