@@ -63,10 +63,9 @@ public class ShopTests
 	[Fact]
 	public void RefundEmptiesTheSlotAndGivesThePriceBack()
 	{
-		Menu.ToModeSelect();
+		ToShop(0);
 		GameValueModify.MyCostData.ItemSlot[1] = (int)ITEM_KIND.BOOSTER;
-		Menu.TapButton(2);
-		Menu.TapButton(1);
+		Menu.Settle();
 		Menu.TapButton(FIRST_SLOT + 1);
 		Assert.Equal(0, GameValueModify.MyCostData.ItemSlot[1]);
 		Assert.Equal(300, GameValueModify.MyCostData.nHaveKey);
