@@ -1050,8 +1050,8 @@ public class MainMenu:MonoBehaviour{
 			StdScLib.DrawLoadingUi();
 			GameValueModify.Load_Percent = 100;
 			
-			if(GameValueModify.MainMenuShopMoveState == 0) Invoke("MenuMove",1);
-			else if(GameValueModify.MainMenuShopMoveState == 1) Invoke("ShopMove",1);
+			if(GameValueModify.MainMenuShopMoveState == 0 && !IsInvoking("MenuMove")) Invoke("MenuMove",1);
+			else if(GameValueModify.MainMenuShopMoveState == 1 && !IsInvoking("ShopMove")) Invoke("ShopMove",1);
 			
 		}
 		

@@ -28,6 +28,7 @@ namespace UnityEngine
 	{
 		public static void print(object message) { Debug.Log(message); }
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
+		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 	}
 
 	public class Material

@@ -112,6 +112,11 @@ namespace UnityEngine
 			invokes.Add(new Invocation { target = target, method = method, due = time + delay });
 		}
 
+		internal static bool IsInvoking(MonoBehaviour target, string method)
+		{
+			return invokes.Exists(inv => inv.target == target && inv.method == method);
+		}
+
 		internal static Touch[] touches { get { return current.touches; } }
 		internal static bool KeyUp(KeyCode key) { return Array.IndexOf(current.keysUp, key) >= 0; }
 		internal static bool MouseDown(bool now) { return (now ? current : previous).mouseDown; }

@@ -137,6 +137,18 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void ReturningFromAGameMovesToModeSelectOnceSoItsButtonsWork()
+	{
+		Menu.Boot();
+		GameValueModify.MainMenuShopMoveState = 0;
+		Engine.Reset();
+		Menu.StartScene();
+		while (GameValueModify.MainMenuState == 6) Engine.Frame();
+		Menu.TapButton(2);
+		Assert.Equal(3, GameValueModify.MainMenuState);
+	}
+
+	[Fact]
 	public void BannerLoadFillsTheTextureThroughTheProxySetting()
 	{
 		byte[] image = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
